@@ -2,7 +2,7 @@ using WelneLio.Inventories;
 using System.Threading;
 
 namespace GeneratedCommon.CommonTypes {
-    public struct IncrementalIntIdentityGenerator : IIdentityGenerator<int> {
+    public struct IncrementalIntIdentityGenerator : IIdentityGenerator, IIdentityGenerator<int> {
         int _id;
         public IncrementalIntIdentityGenerator(int startId) {
             _id = startId - 1;
@@ -11,7 +11,7 @@ namespace GeneratedCommon.CommonTypes {
         public int Generate() => Interlocked.Increment(ref _id);
     }
 
-    public struct IncrementalLongIdentityGenerator : IIdentityGenerator<long> {
+    public struct IncrementalLongIdentityGenerator : IIdentityGenerator, IIdentityGenerator<long> {
         long _id;
 
         public IncrementalLongIdentityGenerator(long startId) {
@@ -22,7 +22,7 @@ namespace GeneratedCommon.CommonTypes {
         public long Generate() => Interlocked.Increment(ref _id);
     }
 
-    public struct IndexesIdentityGenerator : IIdentityGenerator<int> {
+    public struct IndexesIdentityGenerator : IIdentityGenerator, IIdentityGenerator<int> {
         const int Mask = 0x3fff;
         int _id;
 

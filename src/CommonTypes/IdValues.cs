@@ -3,9 +3,7 @@ using GeneratedCommon.Perf.Serialization;
 using GeneratedCommon.Serialization;
 using WelneLio.Inventories;
 using System.Runtime.CompilerServices;
-using GeneratedCommon.Common.Perf;
 using GeneratedCommon.Reflection;
-using GeneratedCommon.Utility;
 
 namespace GeneratedCommon.CommonTypes {
     public struct IdValue<TAssociated> : IRecordAccessor, IRecordNumberAccessor, IIdentifiable, GeneratedCommon.Perf.Serialization.ISerializable {

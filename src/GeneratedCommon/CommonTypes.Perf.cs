@@ -1,5 +1,6 @@
 #pragma warning disable 1591
 using System;
+using GeneratedCommon.Collections;
 using GeneratedCommon.Perf;
 
 

@@ -145,7 +145,7 @@ namespace GeneratedCommon
 	{
 		public partial struct ByteAngle      // Generated: Serializable.Shape
 		{
-			public partial struct Shapes : Perf.Serialization.SActivator<ByteAngle>, Perf.Serialization.SRead<ByteAngle>, Perf.Serialization.SWrite<ByteAngle>
+			public partial struct Shapes : SActivator<ByteAngle>, SRead<ByteAngle>, SWrite<ByteAngle>
 			{
 				public ByteAngle CreateInstance(int discriminator)
 				{

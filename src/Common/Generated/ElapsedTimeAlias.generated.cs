@@ -64,7 +64,7 @@ namespace GeneratedCommon
 	{
 		public partial struct ElapsedTimeAlias      // Generated: Serializable.Shape
 		{
-			public partial struct Shapes : Perf.Serialization.SActivator<ElapsedTimeAlias>, Perf.Serialization.SRead<ElapsedTimeAlias>, Perf.Serialization.SWrite<ElapsedTimeAlias>
+			public partial struct Shapes : SActivator<ElapsedTimeAlias>, SRead<ElapsedTimeAlias>, SWrite<ElapsedTimeAlias>
 			{
 				public ElapsedTimeAlias CreateInstance(int discriminator)
 				{

@@ -74,7 +74,7 @@ namespace GeneratedCommon
 	{
 		public partial struct Id<TAssociated>      // Generated: Serializable.Shape
 		{
-			public partial struct Shapes : Perf.Serialization.SActivator<Id<TAssociated>>, Perf.Serialization.SRead<Id<TAssociated>>, Perf.Serialization.SWrite<Id<TAssociated>>
+			public partial struct Shapes : SActivator<Id<TAssociated>>, SRead<Id<TAssociated>>, SWrite<Id<TAssociated>>
 			{
 				public Id<TAssociated> CreateInstance(int discriminator)
 				{

@@ -74,7 +74,7 @@ namespace GeneratedCommon
 	{
 		public partial struct Id64<TAssociated>      // Generated: Serializable.Shape
 		{
-			public partial struct Shapes : Perf.Serialization.SActivator<Id64<TAssociated>>, Perf.Serialization.SRead<Id64<TAssociated>>, Perf.Serialization.SWrite<Id64<TAssociated>>
+			public partial struct Shapes : SActivator<Id64<TAssociated>>, SRead<Id64<TAssociated>>, SWrite<Id64<TAssociated>>
 			{
 				public Id64<TAssociated> CreateInstance(int discriminator)
 				{
