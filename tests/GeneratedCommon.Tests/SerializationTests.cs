@@ -108,11 +108,12 @@ namespace GeneratedCommon.Tests
             f.Write(ref nested, new Indexes(1, 2));
 
             var target = new[] { new Color(g: 3), new Color(g: 4) };
-            var element = 0;
+            var nestedTarget = new[] { new Array<int>(new[] { 0, 0 }), new Array<int>(new[] { 0, 0, 0 }) };
             var p = new Parser(f.ToArray());
-            Assert.True(p.Read(ref target, new Indexes(1)) && p.Read(ref element));
+            Assert.True(p.Read(ref target, new Indexes(1)) && p.Read(ref nestedTarget, new Indexes(1, 2)));
             Assert.Equal(new[] { new Color(g: 3), new Color(r: 2) }, target);
-            Assert.Equal(5, element);
+            Assert.Equal(new[] { 0, 0 }, nestedTarget[0].Value);
+            Assert.Equal(new[] { 0, 0, 5 }, nestedTarget[1].Value);
         }
 
         [Fact]

@@ -65,7 +65,7 @@ namespace GeneratedCommon.CommonTypes
                 => f.Write<T>(ref x.ValueRef(), i);
             public bool Read(ref Parser p, ref Array<T> x, Indexes i = new Indexes())
             {
-                T[] temp = null;
+                T[] temp = x.Value;
                 bool result = p.Read<T>(ref temp, i);
                 x = (Array<T>)temp;
                 return result;
