@@ -83,6 +83,14 @@ namespace GeneratedCommon.Tests
             Assert.True(p.Read(ref byShapes));
             Assert.Equal(map, byWriteMap);
             Assert.Equal(map, byShapes);
+
+            var cut = default(Formatter);
+            cut.Write(2);
+            cut.Write(1);
+            cut.Write(ref map.GetOrAddValueRef(1));
+            p = new Parser(cut.ToArray());
+            Assert.False(MapSerializeExetnsions.ReadMap<Color, Color.Shapes>(ref p, ref byWriteMap));
+            Assert.Null(byWriteMap);
         }
 
         [Fact]

@@ -50,8 +50,11 @@ namespace GeneratedCommon.Perf.Serialization
                 x = new Map<int, T>();
                 for( int j = 0; j < count; j++ )
                 {
-                    p.Read( out int key );
-                    read.Read( ref p, ref x.GetOrAddValueRef( key ), childIndexes );
+                    if( !p.Read( out int key ) || !read.Read( ref p, ref x.GetOrAddValueRef( key ), childIndexes ) )
+                    {
+                        x = null;
+                        return false;
+                    }
                 }
                 return true;
             }
