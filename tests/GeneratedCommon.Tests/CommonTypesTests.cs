@@ -187,7 +187,7 @@ namespace GeneratedCommon.Tests
 
             var ids = new[] { new Id<Color>(4), new Id<Color>(5) };
             Assert.Equal(new[] { 4, 5 }, ids.UnsafeToIntArray());
-            Assert.Equal(ids, new[] { 4, 5 }.UnsafeToIdAarray<Color>());
+            Assert.Equal(ids, new[] { 4, 5 }.UnsafeToIdArray<Color>());
         }
     }
 }

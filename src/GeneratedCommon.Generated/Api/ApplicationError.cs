@@ -172,9 +172,9 @@ namespace GeneratedCommon.Api
       public void Write(ref GeneratedCommon.Perf.Serialization.Formatter f, ref ApplicationErrorMessageCode x, GeneratedCommon.Perf.Serialization.Indexes i = default(GeneratedCommon.Perf.Serialization.Indexes)) => f.Write((int)x);
       public bool Read(ref GeneratedCommon.Perf.Serialization.Parser p, ref ApplicationErrorMessageCode x, GeneratedCommon.Perf.Serialization.Indexes i = default(GeneratedCommon.Perf.Serialization.Indexes))
       {
-        var f = p.Read(out int y);
+        var r = p.Read(out int y);
         x = (ApplicationErrorMessageCode)y;
-        return f;
+        return r;
       }
     }
 	}
@@ -202,9 +202,9 @@ namespace GeneratedCommon.Api
       public void Write(ref GeneratedCommon.Perf.Serialization.Formatter f, ref ApplicationErrorType x, GeneratedCommon.Perf.Serialization.Indexes i = default(GeneratedCommon.Perf.Serialization.Indexes)) => f.Write((int)x);
       public bool Read(ref GeneratedCommon.Perf.Serialization.Parser p, ref ApplicationErrorType x, GeneratedCommon.Perf.Serialization.Indexes i = default(GeneratedCommon.Perf.Serialization.Indexes))
       {
-        var f = p.Read(out int y);
+        var r = p.Read(out int y);
         x = (ApplicationErrorType)y;
-        return f;
+        return r;
       }
     }
 	}

@@ -20,11 +20,11 @@ namespace GeneratedCommon.Drama
             }
         }
     
-        public static bool IsFlipHorizontally(this SpriteEffects? effets) 
-            => effets.HasValue && (effets.Value & SpriteEffects.FlipHorizontally) != 0;
+        public static bool IsFlipHorizontally(this SpriteEffects? effects) 
+            => effects.HasValue && (effects.Value & SpriteEffects.FlipHorizontally) != 0;
 
-        public static bool IsFlipVertically(this SpriteEffects? effets) 
-            => effets.HasValue && (effets.Value & SpriteEffects.FlipVertically) != 0;
+        public static bool IsFlipVertically(this SpriteEffects? effects) 
+            => effects.HasValue && (effects.Value & SpriteEffects.FlipVertically) != 0;
     }
     public static class ActorAnimationExtensions
 	{
