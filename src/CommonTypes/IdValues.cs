@@ -50,8 +50,8 @@ namespace GeneratedCommon.CommonTypes {
 
         Number IRecordNumberAccessor.GetNumber(int index) {
             switch (index) {
-                case 0: return (Number)(int)Id;
-                case 1: return (Number)Value;
+                case 0: return (int)Id;
+                case 1: return Value;
             }
             return default(Number);
         }

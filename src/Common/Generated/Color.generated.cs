@@ -48,10 +48,10 @@ namespace GeneratedCommon
 			}
 
 			public Color(
-			  byte? a = (byte?)null,
-			  byte r = (byte)0,
-			  byte g = (byte)0,
-			  byte b = (byte)0) // Generated: DataStructure.Constructor
+			  byte? a = null,
+			  byte r = 0,
+			  byte g = 0,
+			  byte b = 0) // Generated: DataStructure.Constructor
 			{
 				_A = a;
 				_R = r;
@@ -109,10 +109,10 @@ namespace GeneratedCommon
 			{
 				switch (index)
 				{
-					case 0: return (Serialization.Number)A;
-					case 1: return (Serialization.Number)R;
-					case 2: return (Serialization.Number)G;
-					case 3: return (Serialization.Number)B;
+					case 0: return A;
+					case 1: return R;
+					case 2: return G;
+					case 3: return B;
 					default: return default;
 				}
 			}
@@ -181,7 +181,7 @@ namespace GeneratedCommon
 
 				object IActivator.CreateInstance(int discriminator)
 				{
-					return ((SActivator<Color>)this).CreateInstance(discriminator);
+					return CreateInstance(discriminator);
 				}
 
 				public void Write(ref Formatter f, ref Color x, Indexes i = default)

@@ -12,10 +12,8 @@ namespace GeneratedCommon.Api
 		private int? _MessageCode;
 		public void Deconstruct(out ApplicationErrorType type, out string message)
 		{
-			var _0 = Type;
-			var _1 = Message;
-			type = _0;
-			message = _1;
+			type = Type;
+			message = Message;
 		}
 		public ApplicationErrorType Type
 		{

@@ -25,7 +25,7 @@ namespace GeneratedCommon
 
 			public Circle(
 			  Point center = default(Point),
-			  float radius = (float)0)
+			  float radius = 0)
 			{
 				_Center = center;
 				_Radius = radius;

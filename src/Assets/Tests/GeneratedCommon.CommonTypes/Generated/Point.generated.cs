@@ -23,8 +23,8 @@ namespace GeneratedCommon
 			}
 
 			public Point(
-			  float x = (float)0,
-			  float y = (float)0)
+			  float x = 0,
+			  float y = 0)
 			{
 				_X = x;
 				_Y = y;

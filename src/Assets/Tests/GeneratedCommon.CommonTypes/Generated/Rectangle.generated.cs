@@ -39,10 +39,10 @@ namespace GeneratedCommon
 			}
 
 			public Rectangle(
-			  float x = (float)0,
-			  float y = (float)0,
-			  float width = (float)0,
-			  float height = (float)0)
+			  float x = 0,
+			  float y = 0,
+			  float width = 0,
+			  float height = 0)
 			{
 				_X = x;
 				_Y = y;
